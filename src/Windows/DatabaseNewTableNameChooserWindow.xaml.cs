@@ -1,3 +1,4 @@
+using System.Windows;
 using ZENVAFEN.Core.Interfaces;
 
 namespace ZENVAFEN.AHRF.View.Windows
@@ -35,6 +36,15 @@ namespace ZENVAFEN.AHRF.View.Windows
                     TableName = tableName.Text;
                 }
             };
+        }
+
+        #endregion
+
+        #region Events Handlers
+
+        private void OkButton_Click(object sender, RoutedEventArgs e)
+        {
+            DialogResult = true;
         }
 
         #endregion
