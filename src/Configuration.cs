@@ -57,7 +57,7 @@ namespace ZENVAFEN.AHRF.View
         /// <summary>
         /// Provider of open file dialogs.
         /// </summary>
-        public ZENVAFEN.Core.Interfaces.IOpenFileDialog OpenFileDialog { get { return _openFileDialog; } }
+        public IOpenFileDialog OpenFileDialog { get { return _openFileDialog; } }
 
         /// <summary>
         /// Provider of save file dialogs, shared across every use through a static field.
