@@ -49,7 +49,7 @@ namespace ZENVAFEN.AHRF.View.Windows
                     // whatever thread raises the event.
                     if (e.PropertyName == DataReportWindowViewModel.IsLoadingName)
                     {
-                        if (!(DataContext as DataReportWindowViewModel).IsLoading)
+                        if (!vm.IsLoading)
                         {
                             var columnItemSource = vm.DataTable.Columns;
                             var columns = dataGrid.Columns;
